@@ -55,6 +55,7 @@ namespace LorviNo
         public FBC_Form()
         {
             InitializeComponent();
+            MonoDataReceived.Start(serialPort1);
             // Each run gets a new log file, named by the start time to the second.
             logger = new Logger(9, "LorviNoForm_" + DateTime.Now.ToString("yyMMdd_HHmmss") + ".log");
             logger.writeLog("Program starting.");
@@ -183,6 +184,7 @@ namespace LorviNo
                 catch (UnauthorizedAccessException error)
                 {
                     statusBox.Text = " Unauthorized Access";
+                    ConnectBtn.Text = "Connect";
                     logger.writeException("ConnectBtn press error", error);
                 }
             }

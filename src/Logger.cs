@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 
-namespace LorviNo
+namespace Belrorel_logger
 {
     public class Logger
     {
