@@ -236,9 +236,7 @@ namespace LorviNo
                         progress.Value = 80;
                         Thread.Sleep(50);
                         Brightness = Convert.ToInt32(BrightnessNUD.Text);
-                        // This sets the bar back to 50 after 80, so the simulated progress does
-                        // not rise steadily.
-                        progress.Value = 50;
+                        progress.Value = 96;
                         Thread.Sleep(50);
 
                     // Check directory streuctures, if not creates it
@@ -278,9 +276,8 @@ namespace LorviNo
                 if (backgroundWorker1.IsBusy == true)
                 {
                     backgroundWorker1.CancelAsync();
-                    // Clearing this flag makes DoWork exit after its current flat.
-                    // RunWorkerCompleted then still runs and replaces this status text with
-                    // "completed".
+                    // Clearing this flag makes DoWork exit after its current flat; its progress
+                    // reports are ignored from now on, and RunWorkerCompleted keeps "stopped".
                     cycleIsInProgress = false;
                     /* We can restart the cycle so we must go to our initial state and display the last process has been  aborted */
                     StartBtn.Text = "Start";
@@ -315,10 +312,10 @@ namespace LorviNo
             DelayTime = Convert.ToInt32(DelayTimeNUD.Text);
             ExpositionTime = Convert.ToInt32(ExpositionTimeNUD.Text);
             FlashTime = Convert.ToInt32(FlashTimeNUD.Text);
-            // Keeps Delay + Flash below Exposition by lowering Delay to Exposition - Flash.
+            // Keeps Delay + Flash within Exposition by lowering Delay to Exposition - Flash.
             // Setting the text raises this event again. For example, Exposition 1000, Flash 200
             // and Delay 900 resets Delay to 800.
-            if (ExpositionTime <= (DelayTime + FlashTime))
+            if (ExpositionTime < (DelayTime + FlashTime))
             {
                 MessageBox.Show("The Delay not more than (Exposition - Flash)!","Message",MessageBoxButtons.OK,
                                 MessageBoxIcon.Exclamation);
@@ -402,6 +399,8 @@ namespace LorviNo
 
         private void backgroundWorker1_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
+            if (cycleIsInProgress == false)
+                return;
             // Values 0 to 100 go to the progress bar. 110, 120, 130 and 140 are status codes from
             // DoWork and must stay above 100 so they never reach progress.Value.
             if (e.ProgressPercentage < 101)
@@ -484,7 +483,7 @@ namespace LorviNo
         }
 
         /// <summary>
-        /// Runs after both a normal finish and a stop, so it always shows "completed".
+        /// Runs after both a normal finish and a stop, and shows which of the two it was.
         /// </summary>
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
@@ -493,7 +492,7 @@ namespace LorviNo
             ConnectBtn.Enabled = true;
             progress.Value = 0;
             statusBox.Clear();
-            statusBox.Text = " Process has been completed!";
+            statusBox.Text = cycleIsInProgress ? " Process has been completed!" : " Process has been stopped!";
             this.Update();
         }
     }

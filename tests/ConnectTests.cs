@@ -18,11 +18,10 @@ namespace LorviNo.Tests
         [Fact]
         public void ConnectIdentifiesTheBoxAndLoadsTheLastSettings()
         {
-            Directory.CreateDirectory(FormDriver.SettingsFolder);
-            File.WriteAllLines(Path.Combine(FormDriver.SettingsFolder, "Data.txt"), new[] { "1000", "300", "200", "500", "3", "50", "Checked" });
             using (var box = new Box("--version 2.7"))
             using (var driver = new FormDriver())
             {
+                File.WriteAllLines(Path.Combine(FormDriver.SettingsFolder, "Data.txt"), new[] { "1000", "300", "200", "500", "3", "50", "Checked" });
                 driver.Connect(box);
                 Assert.Equal(" Connected Belrorel FBC, Firmware version: 2.7", driver.Status);
                 Assert.True(driver.Get<Button>("StartBtn").Enabled);

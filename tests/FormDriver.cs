@@ -27,8 +27,8 @@ namespace LorviNo.Tests
         public FormDriver()
         {
             Directory.CreateDirectory(SettingsFolder);
-            foreach (string log in Directory.GetFiles(SettingsFolder, "LorviNoForm_*.log"))
-                File.Delete(log);
+            foreach (string file in Directory.GetFiles(SettingsFolder, "LorviNoForm_*.log").Append(Path.Combine(SettingsFolder, "Data.txt")))
+                File.Delete(file);
             Form = new FBC_Form();
             Form.Show();
             Application.DoEvents();
