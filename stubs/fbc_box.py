@@ -58,11 +58,13 @@ def handle(words):
         brightness = int(argument)
         reply("D Brightness set to %d%%" % brightness)
     elif command == "E":
-        print("  shutter open for %d ms" % int(argument), flush=True)
-        reply_after(int(argument), "D Exposure of %d ms done" % int(argument))
+        milliseconds = int(argument)
+        print("  shutter open for %d ms" % milliseconds, flush=True)
+        reply_after(milliseconds, "D Exposure of %d ms done" % milliseconds)
     elif command == "F":
-        print("  flash on at %d%% for %d ms" % (brightness, int(argument)), flush=True)
-        reply_after(int(argument), "D Flash of %d ms at %d%% done" % (int(argument), brightness))
+        milliseconds = int(argument)
+        print("  flash on at %d%% for %d ms" % (brightness, milliseconds), flush=True)
+        reply_after(milliseconds, "D Flash of %d ms at %d%% done" % (milliseconds, brightness))
     else:
         reply("D Unknown command " + command)
 
