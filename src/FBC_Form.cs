@@ -114,6 +114,9 @@ namespace LorviNo
                         // attaches it twice.
                         serialPort1.DataReceived -= new SerialDataReceivedEventHandler(LorviNo_Serial_DataReceived);
                         serialPort1.DataReceived += new SerialDataReceivedEventHandler(LorviNo_Serial_DataReceived);
+                        // Answers of an earlier connection must not pass the check below.
+                        ModellName = null;
+                        VersionNumber = null;
                         // Hand-written identify command in the same ": cmd #" frame that
                         // BuildSerialCommand produces.
                         serialPort1.Write(": I #");
@@ -187,6 +190,13 @@ namespace LorviNo
                     ConnectBtn.Text = "Connect";
                     logger.writeException("ConnectBtn press error", error);
                 }
+                catch (IOException error)
+                {
+                    statusBox.Text = " " + error.Message;
+                    ConnectBtn.Text = "Connect";
+                    serialPort1.Close();
+                    logger.writeException("ConnectBtn press error", error);
+                }
             }
             else
             {
@@ -247,7 +257,7 @@ namespace LorviNo
                     }
                     FileInfo Data = new FileInfo(strCfgPath + "Data.txt");
                     /* Write setted values in FBC configurator */
-                    StreamWriter outputConfig = new StreamWriter(Data.Open(FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read));
+                    StreamWriter outputConfig = new StreamWriter(Data.Open(FileMode.Create, FileAccess.Write, FileShare.Read));
                     outputConfig.AutoFlush = true;
                     outputConfig.WriteLine(ExpositionTimeNUD.Text);
                     outputConfig.WriteLine(DelayTimeNUD.Text);
@@ -292,6 +302,10 @@ namespace LorviNo
             catch (Exception error)
             {
                 logger.writeException("Start button handler", error);
+                /* No series has started, so we must go back to our initial state */
+                StartBtn.Text = "Start";
+                ConnectBtn.Enabled = true;
+                progress.Value = 0;
                 MessageBox.Show(error.Message, "Message", MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
             }
@@ -370,15 +384,18 @@ namespace LorviNo
                         if (inputText.Split(' ')[1] == "AnalogMode")
                         {
                             logger.writeLog("Answer from FBC: The device is in AnalogMode");
-                            // This handler runs on the serial thread but changes form controls,
-                            // which Windows Forms expects to be changed from the UI thread.
-                            MessageBox.Show("The LorviNo is not Serial Mode! Please turn the 3 potentiometers to position 0 before power on the device!", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                            /* We are not connected so we must go to our initial state */
-                            ConnectBtn.Text = "Connect";
-                            serialPort1.Close();
-                            StartBtn.Enabled = false;
-                            progress.Value = 0;
-                            statusBox.Clear();
+                            // This handler runs on the serial thread, so the form controls are
+                            // changed, and the port is closed, on the UI thread after it returns.
+                            BeginInvoke((MethodInvoker)delegate
+                            {
+                                MessageBox.Show("The LorviNo is not Serial Mode! Please turn the 3 potentiometers to position 0 before power on the device!", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                /* We are not connected so we must go to our initial state */
+                                ConnectBtn.Text = "Connect";
+                                serialPort1.Close();
+                                StartBtn.Enabled = false;
+                                progress.Value = 0;
+                                statusBox.Clear();
+                            });
 
                         }
                         else logger.writeLog("Answer from FBC: The device is in SerialMode");
@@ -483,7 +500,7 @@ namespace LorviNo
         }
 
         /// <summary>
-        /// Runs after both a normal finish and a stop, and shows which of the two it was.
+        /// Runs after a normal finish, a stop or a failure of DoWork, and shows which it was.
         /// </summary>
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
@@ -492,7 +509,9 @@ namespace LorviNo
             ConnectBtn.Enabled = true;
             progress.Value = 0;
             statusBox.Clear();
-            statusBox.Text = cycleIsInProgress ? " Process has been completed!" : " Process has been stopped!";
+            if (e.Error != null)
+                logger.writeException("Flat series", e.Error);
+            statusBox.Text = e.Error != null ? " Process has failed!" : cycleIsInProgress ? " Process has been completed!" : " Process has been stopped!";
             this.Update();
         }
     }

@@ -72,10 +72,9 @@ namespace Belrorel_logger
             }
 
             FileInfo logPath = new FileInfo(strLogPath + logFileName);
-            // OpenOrCreate does not truncate, so reopening an existing log writes from the start
-            // of the file over its old content. FileShare.Read lets other programs read the log
-            // while it is open.
-            logFileStream = new StreamWriter(logPath.Open(FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read));
+            // Append keeps an existing log and writes after its old content. FileShare.Read lets
+            // other programs read the log while it is open.
+            logFileStream = new StreamWriter(logPath.Open(FileMode.Append, FileAccess.Write, FileShare.Read));
             // Flushing after every line keeps entries on disk even if the process ends without
             // disableLogging.
             logFileStream.AutoFlush = true;

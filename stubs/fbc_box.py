@@ -20,6 +20,7 @@ options.add_argument("--model", default="FBC", help="model named in the answer t
 options.add_argument("--version", default="1.0", help="firmware version named in the answer to V (default 1.0)")
 options.add_argument("--mode", default="SerialMode", choices=["SerialMode", "AnalogMode"],
                      help="answer to P; AnalogMode is a box whose potentiometers are not at 0")
+options.add_argument("--silent", action="store_true", help="answer nothing, as a box that is switched off")
 args = options.parse_args()
 
 master, slave = pty.openpty()
@@ -47,6 +48,8 @@ def reply_after(milliseconds, line):
 def handle(words):
     global brightness
     print("frame: " + " ".join(words), flush=True)
+    if args.silent:
+        return
     command, argument = words[0], " ".join(words[1:])
     if command == "I":
         reply("I " + args.model)

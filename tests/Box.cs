@@ -43,6 +43,8 @@ namespace LorviNo.Tests
 
         public void Dispose()
         {
+            if (process.HasExited)
+                return;
             Process.Start("kill", "-TERM " + process.Id).WaitForExit();
             process.WaitForExit();
         }

@@ -73,6 +73,38 @@ namespace LorviNo.Tests
         }
 
         [Fact]
+        public void ConnectToABoxThatIsSilentAfterAnFBCIsRefused()
+        {
+            using (var fbc = new Box())
+            using (var driver = new FormDriver())
+            {
+                driver.Connect(fbc);
+                driver.Click("ConnectBtn");
+                fbc.Dispose();
+                using (var silent = new Box("--silent"))
+                {
+                    driver.Connect(silent);
+                    Assert.Equal(new[] { "The Model can not be identified!" }, driver.MessagesShown());
+                    AssertInitialState(driver);
+                }
+            }
+        }
+
+        [Fact]
+        public void ConnectToAPortThatIsGoneShowsTheErrorAndStaysDisconnected()
+        {
+            using (var box = new Box())
+            using (var driver = new FormDriver())
+            {
+                driver.Get<ComboBox>("ComPortCbx").SelectedItem = box.Port;
+                box.Dispose();
+                driver.Click("ConnectBtn");
+                AssertInitialState(driver);
+                Assert.Contains("| Error at: ConnectBtn press error, error message: System.IO.IOException: " + driver.Status.Trim(), FormDriver.Log());
+            }
+        }
+
+        [Fact]
         public void ConnectToABoxInAnalogModeWarnsAndReturnsToTheInitialState()
         {
             using (var box = new Box("--mode AnalogMode"))

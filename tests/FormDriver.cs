@@ -29,6 +29,8 @@ namespace LorviNo.Tests
             Directory.CreateDirectory(SettingsFolder);
             foreach (string file in Directory.GetFiles(SettingsFolder, "LorviNoForm_*.log").Append(Path.Combine(SettingsFolder, "Data.txt")))
                 File.Delete(file);
+            // Controls changed from another thread throw, as under a debugger on .NET Framework.
+            Control.CheckForIllegalCrossThreadCalls = true;
             Form = new FBC_Form();
             Form.Show();
             Application.DoEvents();

@@ -34,6 +34,17 @@ namespace LorviNo.Tests
         }
 
         [Fact]
+        public void EnablingAnExistingLogAddsAfterItsContent()
+        {
+            string path = InSettings("LoggerTest_existing.log"), old = new string('x', 500) + "\n";
+            File.WriteAllText(path, old);
+            new Logger(9, "LoggerTest_existing.log").disableLogging();
+            string log = File.ReadAllText(path);
+            Assert.StartsWith(old, log);
+            Assert.EndsWith("| FBC version: 0.1.0.5\n", log);
+        }
+
+        [Fact]
         public void WriteExceptionWritesEntryMessageAndStackTrace()
         {
             var logger = new Logger(9, "LoggerTest_exception.log");

@@ -34,6 +34,7 @@ namespace LorviNo.Tests
             using (var box = new Box())
             using (var driver = new FormDriver())
             {
+                File.WriteAllLines(Path.Combine(FormDriver.SettingsFolder, "Data.txt"), new[] { "10000", "30", "1000", "1000", "20", "100", "Unchecked" });
                 driver.Connect(box);
                 Set(driver, 500, 50, 100, 100, 2, 40, true);
                 driver.Click("StartBtn");
@@ -103,6 +104,24 @@ namespace LorviNo.Tests
                 driver.Click("StartBtn");
                 Assert.Equal(new[] { new DivideByZeroException().Message }, driver.MessagesShown());
                 Assert.DoesNotContain(box.Frames(), frame => frame.StartsWith("E"));
+                AssertReadyForAnotherSeries(driver);
+                Assert.Equal(0, driver.Get<ProgressBar>("progress").Value);
+            }
+        }
+
+        [Fact]
+        public void ASeriesThatFailsEndsFailedAndLogsTheError()
+        {
+            using (var box = new Box())
+            using (var driver = new FormDriver())
+            {
+                driver.Connect(box);
+                Set(driver, 1000, 500, 200, 0, 1, 40, false);
+                driver.Get<NumericUpDown>("ExpositionTimeNUD").Value = 300;
+                driver.Click("StartBtn");
+                Assert.True(FormDriver.WaitFor(() => driver.Status == " Process has failed!"));
+                AssertReadyForAnotherSeries(driver);
+                Assert.Contains("| Error at: Flat series, error message: System.ArgumentOutOfRangeException", FormDriver.Log());
             }
         }
     }
