@@ -160,17 +160,17 @@ namespace LorviNo
                             if (Data.Exists == true)
                             {
                                 //Load the last used settings from the settings file
-                                StreamReader errorConfig = new StreamReader(Data.Open(FileMode.Open, FileAccess.Read));
+                                StreamReader inputConfig = new StreamReader(Data.Open(FileMode.Open, FileAccess.Read));
                                 // Lines are read back in the order StartBtn_Click writes them:
                                 // exposition, delay, flash, pause, flat number, brightness, mirror
                                 // lockup.
-                                ExpositionTimeNUD.Text = errorConfig.ReadLine();
-                                DelayTimeNUD.Text = errorConfig.ReadLine();
-                                FlashTimeNUD.Text = errorConfig.ReadLine();
-                                PauseTimeNUD.Text = errorConfig.ReadLine();
-                                FlatNumberNUD.Text = errorConfig.ReadLine();
-                                BrightnessNUD.Text = errorConfig.ReadLine();
-                                if (errorConfig.ReadLine() == "Checked")
+                                ExpositionTimeNUD.Text = inputConfig.ReadLine();
+                                DelayTimeNUD.Text = inputConfig.ReadLine();
+                                FlashTimeNUD.Text = inputConfig.ReadLine();
+                                PauseTimeNUD.Text = inputConfig.ReadLine();
+                                FlatNumberNUD.Text = inputConfig.ReadLine();
+                                BrightnessNUD.Text = inputConfig.ReadLine();
+                                if (inputConfig.ReadLine() == "Checked")
                                 {
                                     MirrorLockupChkB.CheckState = CheckState.Checked;
                                 }
@@ -178,7 +178,7 @@ namespace LorviNo
                                 {
                                     MirrorLockupChkB.CheckState = CheckState.Unchecked;
                                 }
-                                errorConfig.Close();
+                                inputConfig.Close();
                             }
                             StartBtn.Enabled = true;
                         }
